@@ -1,0 +1,287 @@
+// Stand-in for Unity's scene objects (UnityEngine): objects, components, behaviours, transforms, coroutines,
+// and Engine, the host's side: it builds and clears the scene and runs its frames, as the Unity player would.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine {
+	public class Object {
+		internal bool destroyed;
+		internal virtual bool alive => !destroyed;
+
+		public static implicit operator bool(Object o) => o != null && o.alive;
+
+		public static void Destroy(Object o)
+		{
+			o.destroyed = true;
+			if(o is GameObject go)
+			{
+				Engine.objects.Remove(go);
+				foreach(Transform child in go.transform.children.ToArray())
+				{
+					Destroy(child.gameObject);
+				}
+			}
+			else if(o is Component c)
+			{
+				c.gameObject.components.Remove(c);
+			}
+		}
+	}
+
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+	public class GameObject : Object {
+		public string name;
+		public string tag = "Untagged";
+		public bool activeSelf = true;
+		public readonly Transform transform;
+		internal List<Component> components = new List<Component>();
+
+		//A UI object has a RectTransform
+		public GameObject(string name, bool ui = false)
+		{
+			this.name = name;
+			transform = ui ? new RectTransform() : new Transform();
+			transform.gameObject = this;
+			components.Add(transform);
+			Engine.objects.Add(this);
+		}
+
+		public bool activeInHierarchy => alive && activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+
+		public void SetActive(bool value) => activeSelf = value;
+
+		public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+
+		public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
+
+		public T AddComponent<T>() where T : Component, new()
+		{
+			T c = new T();
+			c.gameObject = this;
+			components.Add(c);
+			return c;
+		}
+
+		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
+
+		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			bool received = false;
+			if(activeInHierarchy)
+			{
+				foreach(MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray())
+				{
+					received |= b.Call(methodName, value);
+				}
+			}
+			if(!received && options == SendMessageOptions.RequireReceiver)
+			{
+				Debug.Log("SendMessage " + methodName + " has no receiver!");
+			}
+		}
+	}
+
+	public class Component : Object {
+		public GameObject gameObject { get; internal set; }
+		internal override bool alive => !destroyed && gameObject.alive;
+		public Transform transform => gameObject.transform;
+		public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
+		public bool CompareTag(string tag) => gameObject.tag == tag;
+	}
+
+	public class Behaviour : Component {
+		public bool enabled = true;
+		public bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
+	}
+
+	public class Collider : Component {
+	}
+
+	public sealed class Coroutine {
+		internal MonoBehaviour owner;
+		internal IEnumerator routine;
+		internal int frame;
+		internal double until;
+	}
+
+	public sealed class WaitForSeconds {
+		internal float seconds;
+		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
+
+	public class MonoBehaviour : Behaviour {
+		internal bool started;
+
+		//Calls a method of the script by name, private too, as the engine does; false when it has none
+		internal bool Call(string methodName, object arg = null)
+		{
+			MethodInfo m = GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+				.FirstOrDefault(i => i.Name == methodName && i.GetParameters().Length == (arg == null ? 0 : 1));
+			m?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, arg == null ? null : new[] { arg }, null);
+			return m != null;
+		}
+
+		public Coroutine StartCoroutine(string methodName)
+		{
+			return StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null));
+		}
+
+		public Coroutine StartCoroutine(IEnumerator routine)
+		{
+			Coroutine c = new Coroutine { owner = this, routine = routine };
+			if(Engine.Step(c))
+			{
+				Engine.coroutines.Add(c);
+			}
+			return c;
+		}
+	}
+
+	public class Transform : Component {
+		public Vector3 localPosition;
+		public Quaternion localRotation = Quaternion.identity;
+		public Vector3 localScale = Vector3.one;
+		internal List<Transform> children = new List<Transform>();
+		Transform parentTransform;
+
+		//Setting the parent keeps the local values
+		public Transform parent
+		{
+			get => parentTransform;
+			set
+			{
+				parentTransform?.children.Remove(this);
+				parentTransform = value;
+				value?.children.Add(this);
+			}
+		}
+
+		public Vector3 position
+		{
+			get => parent == null ? localPosition : parent.position + parent.rotation * localPosition;
+			set => localPosition = parent == null ? value : Quaternion.Inverse(parent.rotation) * (value - parent.position);
+		}
+
+		public Quaternion rotation
+		{
+			get => parent == null ? localRotation : parent.rotation * localRotation;
+			set => localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value;
+		}
+
+		public Vector3 forward => rotation * Vector3.forward;
+		public Vector3 up => rotation * Vector3.up;
+
+		public void Rotate(float x, float y, float z) => localRotation = localRotation * Quaternion.Euler(x, y, z);
+
+		public Transform FindChild(string name) => children.FirstOrDefault(c => c.gameObject.name == name);
+	}
+
+	public class RectTransform : Transform {
+		public enum Axis { Horizontal, Vertical }
+		public Vector2 pivot = new Vector2(.5f, .5f);
+		public Vector2 size = new Vector2(100, 100);
+
+		public Rect rect => new Rect(-pivot.x * size.x, -pivot.y * size.y, size.x, size.y);
+
+		public void SetSizeWithCurrentAnchors(Axis axis, float value)
+		{
+			if(axis == Axis.Horizontal)
+			{
+				size.x = value;
+			}
+			else
+			{
+				size.y = value;
+			}
+		}
+	}
+
+	//The host: builds the scene, gives the frame's input and runs frames as the engine would
+	public static class Engine {
+		internal static List<GameObject> objects = new List<GameObject>();
+		internal static List<Coroutine> coroutines = new List<Coroutine>();
+		public static int frame;
+
+		//What a level load does: an empty scene, with the engine's state as at the start
+		public static void Clear()
+		{
+			objects.Clear();
+			coroutines.Clear();
+			frame = 0;
+			Time.time = 0;
+			Random.rng = new System.Random(1);
+			Input.Clear();
+			Input.mousePosition = new Vector3(0, 0, 0);
+			Screen.lockCursor = false;
+			Cursor.lockState = CursorLockMode.None;
+			AudioListener.volume = 1;
+			QualitySettings.level = 0;
+			Application.levels.Clear();
+			Application.calls.Clear();
+			Debug.logs.Clear();
+			iTween.tweens.Clear();
+		}
+
+		//Runs the routine up to its next yield; false when it has ended
+		internal static bool Step(Coroutine c)
+		{
+			if(!c.routine.MoveNext())
+			{
+				return false;
+			}
+			c.frame = frame;
+			c.until = c.routine.Current is WaitForSeconds w ? Time.time + w.seconds : 0;
+			return true;
+		}
+
+		public static void Frame(float deltaTime = 1 / 64f)
+		{
+			frame++;
+			Time.deltaTime = deltaTime;
+			Time.time += deltaTime;
+			MonoBehaviour[] behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
+			foreach(MonoBehaviour b in behaviours.Where(b => !b.started && b.isActiveAndEnabled))
+			{
+				b.started = true;
+				b.Call("Start");
+			}
+			foreach(MonoBehaviour b in behaviours.Where(b => b.started && b.isActiveAndEnabled))
+			{
+				b.Call("Update");
+			}
+			foreach(Coroutine c in coroutines.ToArray())
+			{
+				if(!c.owner.gameObject.activeInHierarchy || !c.owner.alive)
+				{
+					coroutines.Remove(c);
+				}
+				else if(c.frame < frame && Time.time >= c.until && !Step(c))
+				{
+					coroutines.Remove(c);
+				}
+			}
+			foreach(MonoBehaviour b in behaviours.Where(b => b.started && b.isActiveAndEnabled))
+			{
+				b.Call("LateUpdate");
+			}
+			foreach(UI.Graphic g in behaviours.OfType<UI.Graphic>())
+			{
+				g.Fade(deltaTime);
+			}
+			iTween.Tick(deltaTime);
+			Input.Clear();
+		}
+
+		public static void Run(float seconds)
+		{
+			for(double end = Time.time + seconds - 1e-6; Time.time < end;)
+			{
+				Frame();
+			}
+		}
+	}
+}

@@ -1,0 +1,13 @@
+// Stand-in for the Standard Assets image effects: behaviours to switch on and off; the renderer is not rebuilt.
+using UnityEngine;
+
+namespace UnityStandardAssets.ImageEffects {
+	public class Antialiasing : MonoBehaviour {
+	}
+
+	public class VignetteAndChromaticAberration : MonoBehaviour {
+	}
+
+	public class BloomOptimized : MonoBehaviour {
+	}
+}
