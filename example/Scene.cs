@@ -5,19 +5,23 @@ using UnityStandardAssets.ImageEffects;
 
 //The game's scene, built in code as the scene files would hold it: the scripts on their objects, their fields set
 public static class Scene {
-	static GameObject Make(string name, Vector3 position, Transform parent = null, bool ui = false)
+	static Transform canvas;
+
+	static GameObject Make(string name, float x = 0, float y = 0, float z = 0, Transform parent = null)
 	{
-		GameObject o = new GameObject(name, ui);
+		GameObject o = new GameObject(name);
 		o.transform.parent = parent;
-		o.transform.localPosition = position;
+		o.transform.localPosition = new Vector3(x, y, z);
 		return o;
 	}
 
-	static Renderer Paint(GameObject o, Color color)
+	//A UI object, on the canvas unless another parent is given
+	static GameObject UI(string name, bool active = true, Transform parent = null)
 	{
-		Renderer r = o.AddComponent<Renderer>();
-		r.sharedMaterial = new Material { color = color };
-		return r;
+		GameObject o = new GameObject(name, true);
+		o.transform.parent = parent ?? canvas;
+		o.SetActive(active);
+		return o;
 	}
 
 	static T Hidden<T>(GameObject o) where T : Graphic, new()
@@ -27,112 +31,112 @@ public static class Scene {
 		return g;
 	}
 
+	static void Paint(GameObject o, Color color) => o.AddComponent<Renderer>().sharedMaterial = new Material { color = color };
+
 	public static void Build()
 	{
 		Engine.Clear();
-		GameObject cameraObj = Make("CameraObj", new Vector3(0, 0, 0));
+		GameObject cameraObj = Make("CameraObj");
 		AudioSource music = cameraObj.AddComponent<AudioSource>();
 		cameraObj.AddComponent<AudioController>();
 		cameraObj.AddComponent<CursorLock>();
-		GameObject camera = Make("Main Camera", new Vector3(0, 1, -10), cameraObj.transform);
+		GameObject camera = Make("Main Camera", 0, 1, -10, cameraObj.transform);
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
 		camera.AddComponent<Antialiasing>();
 		camera.AddComponent<VignetteAndChromaticAberration>();
 		camera.AddComponent<BloomOptimized>();
-
-		GameObject player = Make("Player", new Vector3(0, 0, -5));
+		GameObject player = Make("Player", 0, 0, -5);
 		player.tag = "Player";
 		player.AddComponent<Collider>();
 
-		//The UI: a canvas the screen's size
-		GameObject canvas = Make("Canvas", new Vector3(Screen.width / 2f, Screen.height / 2f, 0), null, true);
-		((RectTransform)canvas.transform).size = new Vector2(Screen.width, Screen.height);
-		GameObject box = Make("Dialogue Box", new Vector3(0, 0, 0), canvas.transform, true);
+		//The UI: a canvas the screen's size, the dialogue box with the monologue in it
+		canvas = UI("Canvas").transform;
+		canvas.localPosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
+		((RectTransform)canvas).size = new Vector2(Screen.width, Screen.height);
+		GameObject box = UI("Dialogue Box");
 		box.AddComponent<DialogueBox>();
 		box.AddComponent<DetermineBoxSize>();
-		GameObject monologue = Make("Monologue", new Vector3(0, 0, 0), box.transform, true);
+		GameObject monologue = UI("Monologue", true, box.transform);
 		monologue.AddComponent<Text>();
 		monologue.AddComponent<Typewriter>();
 		monologue.AddComponent<AudioSource>();
-		DialogueBubblePositioner positioner = canvas.AddComponent<DialogueBubblePositioner>();
+		DialogueBubblePositioner positioner = canvas.gameObject.AddComponent<DialogueBubblePositioner>();
 		positioner.dialogueBox = (RectTransform)box.transform;
-		positioner.tail = (RectTransform)Make("Tail", new Vector3(0, 0, 0), box.transform, true).transform;
-		Hidden<Image>(Make("ScreenFlasher", new Vector3(0, 0, 0), canvas.transform, true)).gameObject.AddComponent<ScreenFlasher>();
-		GameObject endScreen = Make("End Screen", new Vector3(0, 0, 0), canvas.transform, true);
-		endScreen.SetActive(false);
-		Make("Voice", new Vector3(0, 0, 0), canvas.transform, true).AddComponent<Text>().gameObject.AddComponent<VoiceText>();
-		GameObject settings = Make("Settings", new Vector3(0, 0, 0), canvas.transform, true);
+		positioner.tail = (RectTransform)UI("Tail", true, box.transform).transform;
+		GameObject flasher = UI("ScreenFlasher");
+		Hidden<Image>(flasher);
+		flasher.AddComponent<ScreenFlasher>();
+		GameObject endScreen = UI("End Screen", false);
+		GameObject voice = UI("Voice");
+		voice.AddComponent<Text>();
+		voice.AddComponent<VoiceText>();
+		GameObject settings = UI("Settings");
 		settings.AddComponent<QualityManager>();
 		settings.AddComponent<GoToScene>();
-
-		Intro intro = Make("Intro", new Vector3(0, 0, 0)).AddComponent<Intro>();
-		intro.fader = Make("Fader", new Vector3(0, 0, 0), canvas.transform, true);
+		Intro intro = Make("Intro").AddComponent<Intro>();
+		intro.fader = UI("Fader", false);
 		intro.fader.AddComponent<Image>();
-		intro.fader.SetActive(false);
-		intro.credits = Make("Credits", new Vector3(0, -200, 0), canvas.transform, true);
+		intro.credits = UI("Credits", false);
 		intro.credits.AddComponent<Text>();
-		intro.credits.SetActive(false);
-
-		GameObject question = Make("Question", new Vector3(0, 100, 0), canvas.transform, true);
+		GameObject question = UI("Question");
 		question.AddComponent<Text>().text = "What scares you the most?";
-		for(int i = 1; i <= 3; i++)
-		{
-			Make("Option " + i, new Vector3(0, 50 - 30 * i, 0), canvas.transform, true);
-		}
-		Hidden<Text>(Make("Response", new Vector3(0, 0, 0), canvas.transform, true));
-		question.AddComponent<QuestionController>().fader = Hidden<RawImage>(Make("Question Fader", new Vector3(0, 0, 0), canvas.transform, true));
+		UI("Option 1");
+		UI("Option 2");
+		UI("Option 3");
+		Hidden<Text>(UI("Response"));
+		question.AddComponent<QuestionController>().fader = Hidden<RawImage>(UI("Question Fader"));
 
 		//The walk
-		GameObject gameController = Make("GameController", new Vector3(0, 0, 0));
+		GameObject gameController = Make("GameController");
 		gameController.AddComponent<AudioSource>();
 		gameController.AddComponent<GameController>().endScreen = endScreen;
 		for(int i = 1; i <= 2; i++)
 		{
-			Make("Gem " + i, new Vector3(4 * i, 0, 0)).AddComponent<Collider>().gameObject.AddComponent<AddGem>();
+			GameObject o = Make("Gem " + i, 4 * i);
+			o.AddComponent<Collider>();
+			o.AddComponent<AddGem>();
 		}
-		GameObject trigger = Make("Monologue Trigger", new Vector3(0, 0, 8));
+		GameObject trigger = Make("Monologue Trigger", 0, 0, 8);
 		trigger.AddComponent<Collider>();
 		trigger.AddComponent<SendMessageToMonologue>().textToSend = "Did you hear that?";
-
-		GameObject floor = Make("Floor", new Vector3(0, -1, 0));
+		GameObject floor = Make("Floor", 0, -1);
 		Paint(floor, Color.red);
 		floor.AddComponent<SetMaterialColor>();
-		GameObject resetTrigger = Make("Reset Trigger", new Vector3(0, 0, 20));
+		GameObject resetTrigger = Make("Reset Trigger", 0, 0, 20);
 		resetTrigger.AddComponent<Collider>();
 		ResetAndAdvance reset = resetTrigger.AddComponent<ResetAndAdvance>();
 		reset.player = player;
 		reset.endScreen = endScreen;
 		reset.otherObject = floor;
-		reset.chestObject = Make("Chest", new Vector3(5, 0, 10));
-		reset.chestPosition2 = Make("Chest Position 2", new Vector3(-5, 0, 15)).transform;
-		reset.round1Triggers = Make("Round 1 Triggers", new Vector3(0, 0, 0));
-		reset.round2Triggers = Make("Round 2 Triggers", new Vector3(0, 0, 0));
+		reset.chestObject = Make("Chest", 5, 0, 10);
+		reset.chestPosition2 = Make("Chest Position 2", -5, 0, 15).transform;
+		reset.round1Triggers = Make("Round 1 Triggers");
+		reset.round2Triggers = Make("Round 2 Triggers");
 		reset.round2Triggers.SetActive(false);
 		reset.musicSound = music;
 		reset.burstSound = resetTrigger.AddComponent<AudioSource>();
 
 		//The characters
-		GameObject spotlight = Make("Spotlight", new Vector3(0, 0, 0));
+		GameObject spotlight = Make("Spotlight");
 		spotlight.SetActive(false);
-		Make("BubbleManager", new Vector3(0, 0, 0)).AddComponent<BubbleManager>().spotlight = spotlight;
-		GameObject talker = Make("Talker", new Vector3(3, 0, 0));
+		Make("BubbleManager").AddComponent<BubbleManager>().spotlight = spotlight;
+		GameObject talker = Make("Talker", 3);
 		talker.AddComponent<TestNPC>();
 		talker.AddComponent<Animator>();
 		talker.AddComponent<MonologueOnClick>().monologues = new List<string> { "Hello there.", "Nice day for a walk." };
-		Paint(Make("Symmetry", new Vector3(0, 1, 0), talker.transform), Color.white);
+		Paint(Make("Symmetry", 0, 1, 0, talker.transform), Color.white);
 		positioner.target = talker.transform;
-
-		GameObject blob = Make("Blob", new Vector3(-2, 0, 0));
+		GameObject blob = Make("Blob", -2);
 		blob.transform.localRotation = Quaternion.Euler(0, 180, 0);
 		blob.AddComponent<Animator>();
 		blob.AddComponent<BlobPersonAnimation>();
-		blob.AddComponent<HeadLookAt>().lookChook = Make("Head", new Vector3(0, 1.5f, 0), blob.transform).transform;
-		Make("Tentacle", new Vector3(-4, 0, 2)).AddComponent<TentacleLookAtPlayer>().player = player.transform;
-		GameObject spider = Make("Spider", new Vector3(5, 0, 5));
+		blob.AddComponent<HeadLookAt>().lookChook = Make("Head", 0, 1.5f, 0, blob.transform).transform;
+		Make("Tentacle", -4, 0, 2).AddComponent<TentacleLookAtPlayer>().player = player.transform;
+		GameObject spider = Make("Spider", 5, 0, 5);
 		spider.AddComponent<Animator>();
 		spider.AddComponent<Rigidbody>();
 		spider.AddComponent<spideroo>();
-		Make("Potato", new Vector3(0, 0, 0)).AddComponent<RotatoPotato>();
+		Make("Potato").AddComponent<RotatoPotato>();
 	}
 }

@@ -1,6 +1,4 @@
-// Stand-in for Unity's scene objects (UnityEngine): objects, components, behaviours, transforms, coroutines,
-// and Engine, the host's side: it builds and clears the scene and runs its frames, as the Unity player would.
-using System;
+// Stand-in for Unity's scene objects (UnityEngine), and Engine, the host's side: clears the scene, runs frames.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,10 +21,6 @@ namespace UnityEngine {
 				{
 					Destroy(child.gameObject);
 				}
-			}
-			else if(o is Component c)
-			{
-				c.gameObject.components.Remove(c);
 			}
 		}
 	}
@@ -66,21 +60,16 @@ namespace UnityEngine {
 			return c;
 		}
 
-		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
+		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName);
 
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		public void SendMessage(string methodName, object value = null)
 		{
-			bool received = false;
 			if(activeInHierarchy)
 			{
 				foreach(MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray())
 				{
-					received |= b.Call(methodName, value);
+					b.Call(methodName, value);
 				}
-			}
-			if(!received && options == SendMessageOptions.RequireReceiver)
-			{
-				Debug.Log("SendMessage " + methodName + " has no receiver!");
 			}
 		}
 	}
@@ -105,7 +94,7 @@ namespace UnityEngine {
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal int frame;
-		internal double until;
+		internal float until;
 	}
 
 	public sealed class WaitForSeconds {
@@ -116,19 +105,15 @@ namespace UnityEngine {
 	public class MonoBehaviour : Behaviour {
 		internal bool started;
 
-		//Calls a method of the script by name, private too, as the engine does; false when it has none
-		internal bool Call(string methodName, object arg = null)
+		//Calls a method of the script by name, private too, as the engine does
+		internal object Call(string methodName, object arg = null)
 		{
 			MethodInfo m = GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 				.FirstOrDefault(i => i.Name == methodName && i.GetParameters().Length == (arg == null ? 0 : 1));
-			m?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, arg == null ? null : new[] { arg }, null);
-			return m != null;
+			return m?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, arg == null ? null : new[] { arg }, null);
 		}
 
-		public Coroutine StartCoroutine(string methodName)
-		{
-			return StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null));
-		}
+		public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Call(methodName));
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
@@ -145,20 +130,8 @@ namespace UnityEngine {
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
-		internal List<Transform> children = new List<Transform>();
-		Transform parentTransform;
-
-		//Setting the parent keeps the local values
-		public Transform parent
-		{
-			get => parentTransform;
-			set
-			{
-				parentTransform?.children.Remove(this);
-				parentTransform = value;
-				value?.children.Add(this);
-			}
-		}
+		public Transform parent;
+		internal IEnumerable<Transform> children => Engine.objects.Select(o => o.transform).Where(t => t.parent == this);
 
 		public Vector3 position
 		{
@@ -215,7 +188,7 @@ namespace UnityEngine {
 			Time.time = 0;
 			Random.rng = new System.Random(1);
 			Input.Clear();
-			Input.mousePosition = new Vector3(0, 0, 0);
+			Input.mousePosition = default;
 			Screen.lockCursor = false;
 			Cursor.lockState = CursorLockMode.None;
 			AudioListener.volume = 1;
@@ -255,11 +228,7 @@ namespace UnityEngine {
 			}
 			foreach(Coroutine c in coroutines.ToArray())
 			{
-				if(!c.owner.gameObject.activeInHierarchy || !c.owner.alive)
-				{
-					coroutines.Remove(c);
-				}
-				else if(c.frame < frame && Time.time >= c.until && !Step(c))
+				if(!c.owner.gameObject.activeInHierarchy || c.frame < frame && Time.time >= c.until && !Step(c))
 				{
 					coroutines.Remove(c);
 				}

@@ -8,7 +8,6 @@ namespace UnityEngine {
 		public float magnitude => (float)Math.Sqrt(x * x + y * y);
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-		public override string ToString() => $"({x:0.##}, {y:0.##})";
 	}
 
 	public struct Vector3 {
@@ -27,7 +26,6 @@ namespace UnityEngine {
 		public static Vector3 operator *(Vector3 a, float f) => new Vector3(a.x * f, a.y * f, a.z * f);
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 		public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-		public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
 	}
 
 	public struct Quaternion {
@@ -124,7 +122,6 @@ namespace UnityEngine {
 		public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static Color red => new Color(1, 0, 0);
 		public static Color white => new Color(1, 1, 1);
-		public override string ToString() => $"RGBA({r}, {g}, {b}, {a})";
 	}
 
 	public struct Rect {

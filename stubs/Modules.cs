@@ -1,8 +1,8 @@
-// Stand-in for Unity's engine modules (UnityEngine): time, input, screen and camera, the player's application
-// calls, quality, logging, audio, animation, physics and materials. What only the engine or the page that hosts
-// the player would do (load a level, call the page, animate, render) is recorded for the host to read.
+// Stand-in for Unity's engine modules (UnityEngine). What only the engine or the page that hosts the player
+// would do (load a level, call the page, animate) is recorded for the host to read.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine {
 	public static class Time {
@@ -41,21 +41,7 @@ namespace UnityEngine {
 	public class Camera : Behaviour {
 		public float fieldOfView = 60;
 
-		public static Camera main
-		{
-			get
-			{
-				foreach(GameObject o in Engine.objects)
-				{
-					Camera c = o.GetComponent<Camera>();
-					if(c && c.isActiveAndEnabled && o.tag == "MainCamera")
-					{
-						return c;
-					}
-				}
-				return null;
-			}
-		}
+		public static Camera main => Engine.objects.Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c && c.isActiveAndEnabled && c.CompareTag("MainCamera"));
 
 		float Focal => Screen.height / 2f / (float)Math.Tan(fieldOfView * Math.PI / 360);
 
@@ -74,16 +60,15 @@ namespace UnityEngine {
 
 	//Levels and the hosting web page are not rebuilt: what is asked of them is recorded
 	public static class Application {
-		public static List<object> levels = new List<object>();
+		public static List<string> levels = new List<string>();
 		public static List<string> calls = new List<string>();
 
-		public static void LoadLevel(int index) => Load(index);
-		public static void LoadLevel(string name) => Load(name);
+		public static void LoadLevel(int index) => LoadLevel(index.ToString());
 
-		static void Load(object level)
+		public static void LoadLevel(string name)
 		{
-			levels.Add(level);
-			Debug.Log("[engine] load level " + level);
+			levels.Add(name);
+			Debug.Log("[engine] load level " + name);
 		}
 
 		public static void ExternalCall(string functionName, params object[] args)
