@@ -1,4 +1,5 @@
-// Stand-in for Unity's scene objects (UnityEngine), and Engine, the host's side: clears the scene, runs frames.
+// Stand-in for Unity's scene objects (UnityEngine), and Engine, the host: clears the scene, runs frames.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,17 +12,11 @@ namespace UnityEngine {
 
 		public static implicit operator bool(Object o) => o != null && o.alive;
 
+		//Its children are inactive from then on
 		public static void Destroy(Object o)
 		{
 			o.destroyed = true;
-			if(o is GameObject go)
-			{
-				Engine.objects.Remove(go);
-				foreach(Transform child in go.transform.children.ToArray())
-				{
-					Destroy(child.gameObject);
-				}
-			}
+			Engine.objects.Remove(o as GameObject);
 		}
 	}
 
@@ -34,13 +29,15 @@ namespace UnityEngine {
 		public readonly Transform transform;
 		internal List<Component> components = new List<Component>();
 
-		//A UI object has a RectTransform
-		public GameObject(string name, bool ui = false)
+		//With a RectTransform, a UI object
+		public GameObject(string name, params Type[] components)
 		{
 			this.name = name;
-			transform = ui ? new RectTransform() : new Transform();
-			transform.gameObject = this;
-			components.Add(transform);
+			transform = (Transform)AddComponent(components.Contains(typeof(RectTransform)) ? typeof(RectTransform) : typeof(Transform));
+			foreach(Type type in components.Where(t => t != typeof(RectTransform)))
+			{
+				AddComponent(type);
+			}
 			Engine.objects.Add(this);
 		}
 
@@ -52,9 +49,11 @@ namespace UnityEngine {
 
 		public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
 
-		public T AddComponent<T>() where T : Component, new()
+		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+
+		public Component AddComponent(Type type)
 		{
-			T c = new T();
+			Component c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
 			components.Add(c);
 			return c;
@@ -75,7 +74,7 @@ namespace UnityEngine {
 	}
 
 	public class Component : Object {
-		public GameObject gameObject { get; internal set; }
+		public GameObject gameObject;
 		internal override bool alive => !destroyed && gameObject.alive;
 		public Transform transform => gameObject.transform;
 		public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
@@ -105,7 +104,7 @@ namespace UnityEngine {
 	public class MonoBehaviour : Behaviour {
 		internal bool started;
 
-		//Calls a method of the script by name, private too, as the engine does
+		//By name, private too, as the engine calls them
 		internal object Call(string methodName, object arg = null)
 		{
 			MethodInfo m = GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
@@ -158,7 +157,7 @@ namespace UnityEngine {
 		public Vector2 pivot = new Vector2(.5f, .5f);
 		public Vector2 size = new Vector2(100, 100);
 
-		public Rect rect => new Rect(-pivot.x * size.x, -pivot.y * size.y, size.x, size.y);
+		public Rect rect => new Rect { x = -pivot.x * size.x, y = -pivot.y * size.y, width = size.x, height = size.y };
 
 		public void SetSizeWithCurrentAnchors(Axis axis, float value)
 		{
@@ -173,13 +172,12 @@ namespace UnityEngine {
 		}
 	}
 
-	//The host: builds the scene, gives the frame's input and runs frames as the engine would
 	public static class Engine {
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<Coroutine> coroutines = new List<Coroutine>();
 		public static int frame;
 
-		//What a level load does: an empty scene, with the engine's state as at the start
+		//An empty scene, the engine's state as at the start
 		public static void Clear()
 		{
 			objects.Clear();
@@ -199,7 +197,7 @@ namespace UnityEngine {
 			iTween.tweens.Clear();
 		}
 
-		//Runs the routine up to its next yield; false when it has ended
+		//Up to its next yield; false at its end
 		internal static bool Step(Coroutine c)
 		{
 			if(!c.routine.MoveNext())

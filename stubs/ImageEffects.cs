@@ -1,4 +1,4 @@
-// Stand-in for the Standard Assets image effects: behaviours to switch on and off; the renderer is not rebuilt.
+// Stand-in for the Standard Assets image effects: behaviours to switch on and off, no renderer.
 using UnityEngine;
 
 namespace UnityStandardAssets.ImageEffects {

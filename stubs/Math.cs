@@ -6,7 +6,6 @@ namespace UnityEngine {
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public float magnitude => (float)Math.Sqrt(x * x + y * y);
-		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 	}
 
@@ -44,7 +43,7 @@ namespace UnityEngine {
 		public static Quaternion Euler(float x, float y, float z) => AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
 		public static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
 
-		//The Euler angles of the rotation whose axes are right, up and forward
+		//Of the rotation with these axes
 		static Vector3 Angles(Vector3 right, Vector3 up, Vector3 forward)
 		{
 			double d = 180 / Math.PI;
@@ -67,27 +66,25 @@ namespace UnityEngine {
 		public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 		static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
 
+		//a and b weighted, b taken the short way round
+		static Quaternion Mix(Quaternion a, Quaternion b, double wa, double wb)
+		{
+			float s = (float)(Dot(a, b) < 0 ? -wb : wb);
+			return new Quaternion(a.x * (float)wa + b.x * s, a.y * (float)wa + b.y * s, a.z * (float)wa + b.z * s, a.w * (float)wa + b.w * s);
+		}
+
 		public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
 		{
 			t = Mathf.Clamp01(t);
-			float s = Dot(a, b) < 0 ? -t : t;
-			Quaternion q = new Quaternion(a.x * (1 - t) + b.x * s, a.y * (1 - t) + b.y * s, a.z * (1 - t) + b.z * s, a.w * (1 - t) + b.w * s);
-			float n = (float)Math.Sqrt(Dot(q, q));
-			return new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
+			Quaternion q = Mix(a, b, 1 - t, t);
+			return Mix(q, q, 1 / Math.Sqrt(Dot(q, q)), 0);
 		}
 
 		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
 		{
 			t = Mathf.Clamp01(t);
-			float dot = Math.Abs(Dot(a, b));
-			if(dot > 0.9995f)
-			{
-				return Lerp(a, b, t);
-			}
-			double angle = Math.Acos(dot);
-			float wa = (float)(Math.Sin((1 - t) * angle) / Math.Sin(angle));
-			float wb = (float)(Math.Sin(t * angle) / Math.Sin(angle)) * (Dot(a, b) < 0 ? -1 : 1);
-			return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
+			double angle = Math.Acos(Math.Min(Math.Abs(Dot(a, b)), 1));
+			return angle < 1e-3 ? Lerp(a, b, t) : Mix(a, b, Math.Sin((1 - t) * angle) / Math.Sin(angle), Math.Sin(t * angle) / Math.Sin(angle));
 		}
 
 		public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
@@ -126,7 +123,6 @@ namespace UnityEngine {
 
 	public struct Rect {
 		public float x, y, width, height;
-		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 		public float xMin => x;
 		public float xMax => x + width;
 		public float yMin => y;

@@ -1,5 +1,4 @@
-// Stand-in for Unity's engine modules (UnityEngine). What only the engine or the page that hosts the player
-// would do (load a level, call the page, animate) is recorded for the host to read.
+// Stand-in for Unity's engine modules (UnityEngine). Levels, calls to the web page and animations are recorded.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,7 +25,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum CursorLockMode { None, Locked, Confined }
+	public enum CursorLockMode { None, Locked }
 
 	public static class Cursor {
 		public static CursorLockMode lockState;
@@ -37,7 +36,7 @@ namespace UnityEngine {
 		public static bool lockCursor;
 	}
 
-	//A plain perspective camera over the screen's pixels; z is the depth in front of it
+	//A perspective camera over the screen's pixels; z is the depth
 	public class Camera : Behaviour {
 		public float fieldOfView = 60;
 
@@ -58,7 +57,6 @@ namespace UnityEngine {
 		}
 	}
 
-	//Levels and the hosting web page are not rebuilt: what is asked of them is recorded
 	public static class Application {
 		public static List<string> levels = new List<string>();
 		public static List<string> calls = new List<string>();
@@ -74,7 +72,7 @@ namespace UnityEngine {
 		public static void ExternalCall(string functionName, params object[] args)
 		{
 			calls.Add(functionName);
-			Debug.Log("[page] " + functionName + "(" + string.Join(", ", args) + ")");
+			Debug.Log("[page] " + functionName);
 		}
 	}
 
@@ -93,7 +91,6 @@ namespace UnityEngine {
 			Console.WriteLine(message);
 		}
 
-		//No renderer: nothing is drawn
 		public static void DrawLine(Vector3 start, Vector3 end)
 		{
 		}
@@ -110,19 +107,13 @@ namespace UnityEngine {
 		public static float volume = 1;
 	}
 
-	//No animation is played: the state played and the triggers set are recorded
 	public class Animator : Behaviour {
 		public List<int> triggers = new List<int>();
-		public int playedState;
 		public float playedTime = -1;
 
 		public static int StringToHash(string name) => name.GetHashCode();
 
-		public void Play(int stateNameHash, int layer, float normalizedTime)
-		{
-			playedState = stateNameHash;
-			playedTime = normalizedTime;
-		}
+		public void Play(int stateNameHash, int layer, float normalizedTime) => playedTime = normalizedTime;
 
 		public void SetTrigger(int id) => triggers.Add(id);
 	}
@@ -130,34 +121,20 @@ namespace UnityEngine {
 	public enum ForceMode { Force, Impulse }
 
 	public class Rigidbody : Component {
-		public float mass = 1;
 		public Vector3 velocity;
 
-		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) => velocity = velocity + force * ((mode == ForceMode.Impulse ? 1 : Time.deltaTime) / mass);
+		//A mass of 1
+		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) => velocity = velocity + force * (mode == ForceMode.Impulse ? 1 : Time.deltaTime);
 	}
 
 	public class Material : Object {
 		public Color color = Color.white;
-		internal Material Copy() => (Material)MemberwiseClone();
 	}
 
+	//Materials are not copied for each renderer
 	public class Renderer : Component {
 		public Material sharedMaterial;
-		bool own;
-
-		//The renderer's own copy of its material, made when first asked for
-		public Material material
-		{
-			get
-			{
-				if(!own)
-				{
-					sharedMaterial = sharedMaterial.Copy();
-					own = true;
-				}
-				return sharedMaterial;
-			}
-		}
+		public Material material => sharedMaterial;
 	}
 
 	public struct UIVertex {

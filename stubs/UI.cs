@@ -1,5 +1,4 @@
-// Stand-in for Unity's UI (UnityEngine.UI, UnityEngine.EventSystems): graphics that fade, text with a plain
-// fixed-width font whose vertices go through the vertex effects, and the layout's preferred sizes.
+// Stand-in for Unity's UI (UnityEngine.UI, EventSystems): fading graphics, a fixed-width font, vertex effects.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,18 +30,16 @@ namespace UnityEngine.UI {
 			alpha = fadeElapsed >= fadeTime ? fadeTo : fadeFrom + (fadeTo - fadeFrom) * fadeElapsed / fadeTime;
 		}
 
-		//Four vertices to a character, handed to the vertex effects on the object
+		//Four vertices to a character, through the vertex effects
 		public void SetVerticesDirty()
 		{
 			vertices.Clear();
 			string text = (this as Text)?.text ?? "";
-			for(int i = 0; i < text.Length; i++)
+			for(int i = 0; i < text.Length * 4; i++)
 			{
-				float x = i * Text.charWidth;
-				foreach(Vector2 corner in new[] { new Vector2(x, 0), new Vector2(x, Text.lineHeight), new Vector2(x + Text.charWidth, Text.lineHeight), new Vector2(x + Text.charWidth, 0) })
-				{
-					vertices.Add(new UIVertex { position = corner });
-				}
+				//Character i / 4, its corners from the bottom left, clockwise
+				int corner = i % 4;
+				vertices.Add(new UIVertex { position = new Vector3((i / 4 + corner / 2) * Text.charWidth, corner == 1 || corner == 2 ? Text.lineHeight : 0, 0) });
 			}
 			foreach(BaseVertexEffect effect in gameObject.components.OfType<BaseVertexEffect>())
 			{
@@ -67,7 +64,7 @@ namespace UnityEngine.UI {
 	}
 
 	public static class LayoutUtility {
-		static string TextOf(RectTransform rt) => (rt.GetComponent<Text>() ?? rt.children.Select(c => c.GetComponent<Text>()).FirstOrDefault(t => t != null))?.text ?? "";
+		static string TextOf(RectTransform rt) => rt.children.Prepend(rt).Select(c => c.GetComponent<Text>()).FirstOrDefault(t => t != null)?.text ?? "";
 
 		//The text's width on one line
 		public static float GetPreferredWidth(RectTransform rt) => TextOf(rt).Length * Text.charWidth;

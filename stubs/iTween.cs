@@ -1,5 +1,4 @@
-// A small replacement for iTween, outside code that no registry serves: MoveFrom and MoveBy really move the object
-// over "time" seconds of frames. Keys: x, y, z, time, islocal, easeType ("linear", else iTween's easeOutExpo).
+// A small replacement for iTween: MoveFrom, MoveBy. Keys: x, y, z, time, islocal, easeType (linear, else easeOutExpo).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,7 +31,7 @@ public class iTween {
 		return t;
 	}
 
-	//From the given coordinates back to where the object stands
+	//From the given coordinates back to where it stands
 	public static void MoveFrom(GameObject target, Hashtable args)
 	{
 		iTween t = Start(target, args);
