@@ -41,7 +41,7 @@ namespace UnityEngine.UI {
 				int corner = i % 4;
 				vertices.Add(new UIVertex { position = new Vector3((i / 4 + corner / 2) * Text.charWidth, corner == 1 || corner == 2 ? Text.lineHeight : 0, 0) });
 			}
-			foreach(BaseVertexEffect effect in gameObject.components.OfType<BaseVertexEffect>())
+			foreach(BaseVertexEffect effect in gameObject.components.OfType<BaseVertexEffect>().Where(e => e.IsActive()))
 			{
 				effect.ModifyVertices(vertices);
 			}
