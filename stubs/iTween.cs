@@ -64,7 +64,7 @@ public class iTween {
 			t.elapsed += deltaTime;
 			float p = Mathf.Clamp01(t.elapsed / t.time);
 			t.Set(t.from + (t.to - t.from) * (t.linear || p == 1 ? p : 1 - (float)Math.Pow(2, -10 * p)));
-			if(p == 1 || !t.target)
+			if(p == 1)
 			{
 				tweens.Remove(t);
 			}

@@ -82,8 +82,9 @@ public partial class GameTests {
 		Assert.InRange(Camera.main.transform.localPosition.y, 85, 90);
 		Engine.Run(2.5f);
 		Assert.Equal(.5f, intro.fader.GetComponent<Image>().alpha, 1);
-		Engine.Run(30);
+		Engine.Run(2.5f);
 		Near(new Vector3(0, 1, -10), Camera.main.transform.localPosition);
+		Engine.Run(30);
 		Assert.Equal(0, AudioListener.volume);
 		Assert.False(Get<AudioSource>("CameraObj").isPlaying);
 
@@ -116,6 +117,7 @@ public partial class GameTests {
 		voice.GetComponent<VoiceText>().LoadVoiceForLevel(5);
 		Assert.Equal(new[] { "okay doing", "You're crazy." }, Debug.logs);
 		Assert.Equal("You're crazy.", voice.text);
+		Assert.Equal(0, voice.transform.localPosition.x);
 		Assert.InRange(voice.transform.localPosition.y, -35, 35);
 		Engine.Run(1.5f);
 		Assert.Equal(1, voice.alpha);
