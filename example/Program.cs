@@ -1,11 +1,10 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using static Scene;
 
 //The start: plays the engine's part on the game's scene, with what a player does
 public static class Program {
-	static T Get<T>(string name) where T : class => GameObject.Find(name).GetComponent<T>();
-
 	static void Show(string what) => Console.WriteLine("> " + what + "; monologue: " + Get<Text>("Monologue").text);
 
 	public static void Main()

@@ -28,6 +28,8 @@ public static class Scene {
 		return behaviour;
 	}
 
+	public static T Get<T>(string name) where T : class => GameObject.Find(name).GetComponent<T>();
+
 	static void Paint(GameObject o, Color color) => o.AddComponent<Renderer>().sharedMaterial = new Material { color = color };
 
 	public static void Build()

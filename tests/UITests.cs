@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
 using Xunit;
+using static Scene;
 
 public partial class GameTests {
 	[Fact]

@@ -3,6 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Scene;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -17,8 +18,6 @@ public partial class GameTests {
 		player = Get<Collider>("Player");
 		monologue = Get<Text>("Monologue");
 	}
-
-	static T Get<T>(string name) where T : class => GameObject.Find(name).GetComponent<T>();
 
 	static void Near(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Distance(expected, actual) < 1e-3);
 
