@@ -36,6 +36,7 @@ public class DialogueBubblePositioner : MonoBehaviour {
 		{
 			dialogueBox.pivot = new Vector2(.5f, 0);
 			dialogueBox.position = Camera.main.WorldToScreenPoint(target.position + Vector3.up * 2.5f);
+			tail.localRotation = Quaternion.identity;
 		}
 
 		lastTalker = target;
