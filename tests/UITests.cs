@@ -146,7 +146,8 @@ public partial class GameTests {
 		positioner.target.position = new Vector3(-7.5f, 0, 0);
 		Engine.Frame();
 		Assert.True(box.pivot.x < .5f);
-		Assert.Equal(0, box.position.x + box.rect.xMin, 3);		positioner.target = box;
+		Assert.Equal(0, box.position.x + box.rect.xMin, 3);
+		positioner.target = box;
 		Engine.Frame();
 		Assert.Equal(0, positioner.tail.localRotation.eulerAngles.z, 3);
 	}
