@@ -40,7 +40,6 @@ public class DialogueBubblePositioner : MonoBehaviour {
 		}
 
 		lastTalker = target;
-		float xpos = dialogueBox.localPosition.x;
 
 		//Prevent Leaks and determine shifted pivot posiotn 
 		ClampBoxPosition();

@@ -48,7 +48,7 @@ public class RotatoPotato : MonoBehaviour {
 		
 		//Control scale with Mouse Scroll
 		float sx = transform.localScale.x;
-		sx -= Mathf.Clamp((float)Input.mouseScrollDelta.y, -3f, 3f) * scaleSensitivity;
+		sx -= Mathf.Clamp(Input.mouseScrollDelta.y, -3f, 3f) * scaleSensitivity;
 		sx = Mathf.Clamp(sx, scaleMin, scaleMax);
 		transform.localScale = Vector3.one * sx;
 		

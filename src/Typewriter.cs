@@ -27,7 +27,7 @@ public class Typewriter : BaseVertexEffect {
 		{
 			UIVertex tempV = verts[i];
 
-			if(Mathf.Floor((float)(i / 4)) >= visibleCharacters)
+			if(Mathf.Floor(i / 4) >= visibleCharacters)
 			{
 				tempV.position.y = 0;
 			}
