@@ -17,28 +17,28 @@ public class QuestionController : MonoBehaviour {
 
 	public void PickAnswer(string picked)
 	{
-		GameObject done = GameObject.Find("Option 1");
-		GameObject dtwo = GameObject.Find("Option 2");
-		GameObject dthree = GameObject.Find("Option 3");
+		GameObject option1 = GameObject.Find("Option 1");
+		GameObject option2 = GameObject.Find("Option 2");
+		GameObject option3 = GameObject.Find("Option 3");
 		GameObject.Find("Response").GetComponent<Text>().text = "Is " + picked + " really so scary?";
 
 		if(picked == "getting old")
 		{
-			done.SetActive(true);
-			dtwo.SetActive(false);
-			dthree.SetActive(false);
+			option1.SetActive(true);
+			option2.SetActive(false);
+			option3.SetActive(false);
 		}
 		if(picked == "being different")
 		{
-			done.SetActive(false);
-			dtwo.SetActive(true);
-			dthree.SetActive(false);
+			option1.SetActive(false);
+			option2.SetActive(true);
+			option3.SetActive(false);
 		}
 		if(picked == "being indecisive")
 		{
-			done.SetActive(false);
-			dtwo.SetActive(false);
-			dthree.SetActive(true);
+			option1.SetActive(false);
+			option2.SetActive(false);
+			option3.SetActive(true);
 		}
 
 
