@@ -40,7 +40,7 @@ public class VoiceText : MonoBehaviour {
 			if(vd.level == level)
 			{
 				Debug.Log("okay doing");
-				StartCoroutine(DoTheThing(vd.text));
+				StartCoroutine(ShowLine(vd.text));
 				break;
 			}
 		}
@@ -52,7 +52,7 @@ public class VoiceText : MonoBehaviour {
 		voices.Add(new VoiceData(level, text));
 	}
 		
-	IEnumerator DoTheThing(string line)
+	IEnumerator ShowLine(string line)
 	{
 		Debug.Log (line);
 		transform.localPosition = new Vector3(0, Random.value * 70 - 35, 0);
